@@ -1,0 +1,13 @@
+using ManicTime.Client.Tracker.EventTracking.Publishers.ApplicationTracking;
+using Finkit.ManicTime.Shared.Plugins;
+
+namespace Plugins.AutoDeskInventor;
+
+[Plugin]
+public class PluginRegistrator
+{
+    public PluginRegistrator(IServiceRegistry serviceRegistry)
+    {
+        serviceRegistry.RegisterInstance((IDocumentRetreiver)new InventorRetriever());
+    }
+}
