@@ -20,7 +20,7 @@ public class InventorRetriever : DocumentRetreiverBase
         return application.ProcessName.Equals("Inventor", StringComparison.OrdinalIgnoreCase);
     }
 
-    private DocumentInfo GetDocumentInfo()
+    protected override DocumentInfo GetDocumentInfo()
     {
         dynamic? val = null;
         try
