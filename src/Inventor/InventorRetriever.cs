@@ -25,10 +25,10 @@ public class InventorRetriever : DocumentRetreiverBase
         dynamic? val = null;
         try
         {
-            val = new ComInstanceInformation("VisualStudio.DTE.15.0").ComObject;
+            val = new ComInstanceInformation("Inventor.Application").ComObject;
 
-            var mainWindow = ReflectionDynamicWrapperExtension.ToDynamic(val).MainWindow;
-            var val2 = ReflectionDynamicWrapperExtension.ToDynamic(mainWindow).Handle;
+            var activeDocument = ReflectionDynamicWrapperExtension.ToDynamic(val).ActiveDocument;
+            var val2 = ReflectionDynamicWrapperExtension.ToDynamic(activeDocument).FullFileName;
             if (string.IsNullOrEmpty(val2))
             {
                 return null;
