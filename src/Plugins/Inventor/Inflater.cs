@@ -19,7 +19,7 @@ internal sealed class Inflater
 	{
 		private BitReader reader;
 
-		private u table;
+		private HuffmanTable table;
 
 		private bool lastBlock;
 
@@ -95,14 +95,14 @@ internal sealed class Inflater
 			else if (blockType == 4)
 			{
 				storedRemaining = 0;
-				table = o.dn;
+				table = InflaterTables.FixedTable;
 				endOfBlock = false;
 			}
 			else if (blockType == 10)
 			{
-				ReadDynamicTables(reader, out s[] literalCodes, out s[] distanceCodes);
+				ReadDynamicTables(reader, out HuffmanCode[] literalCodes, out HuffmanCode[] distanceCodes);
 				storedRemaining = 0;
-				table = o.dy(literalCodes, distanceCodes);
+				table = InflaterTables.CreateTable(literalCodes, distanceCodes);
 				endOfBlock = false;
 			}
 			blockEnd = reader.position;
@@ -131,7 +131,7 @@ internal sealed class Inflater
 				}
 				while (count > 0)
 				{
-					int symbol = DecodeSymbol(reader, table.ez);
+					int symbol = DecodeSymbol(reader, table.literalTree);
 					endOfBlock = symbol == 256;
 					if (endOfBlock)
 					{
@@ -146,7 +146,7 @@ internal sealed class Inflater
 					else if (symbol <= 285)
 					{
 						int length = ReadLength(reader, symbol);
-						int distance = ReadDistance(reader, table.fa);
+						int distance = ReadDistance(reader, table.distanceTree);
 						if (distance <= 0 || distance > window.capacity)
 						{
 							throw new InvalidDataException();
@@ -198,22 +198,22 @@ internal sealed class Inflater
 			}
 		}
 
-		private static int DecodeSymbol(BitReader bits, t node)
+		private static int DecodeSymbol(BitReader bits, HuffmanNode node)
 		{
-			while (node != null && !node.ev)
+			while (node != null && !node.isLeaf)
 			{
-				node = bits.ReadBits(1) > 0 ? node.ey : node.ex;
+				node = bits.ReadBits(1) > 0 ? node.one : node.zero;
 			}
 			if (node == null)
 			{
 				throw new InvalidDataException();
 			}
-			return node.ew;
+			return node.symbol;
 		}
 
 		private static int ReadLength(BitReader bits, int symbol)
 		{
-			o.eb(symbol, out int baseLength, out int extraBits);
+			InflaterTables.GetLengthBase(symbol, out int baseLength, out int extraBits);
 			if (extraBits > 0)
 			{
 				return baseLength + bits.ReadBits(extraBits);
@@ -221,11 +221,11 @@ internal sealed class Inflater
 			return baseLength;
 		}
 
-		private static int ReadDistance(BitReader bits, t tree)
+		private static int ReadDistance(BitReader bits, HuffmanNode tree)
 		{
 			int code = DecodeSymbol(bits, tree);
-			int baseDistance = o.ds[code];
-			int extraBits = o.dt[code];
+			int baseDistance = InflaterTables.DistanceBases[code];
+			int extraBits = InflaterTables.DistanceExtraBits[code];
 			if (extraBits > 0)
 			{
 				return baseDistance + bits.ReadBits(extraBits);
@@ -233,34 +233,34 @@ internal sealed class Inflater
 			return baseDistance;
 		}
 
-		private void ReadDynamicTables(BitReader bits, out s[] literalCodes, out s[] distanceCodes)
+		private void ReadDynamicTables(BitReader bits, out HuffmanCode[] literalCodes, out HuffmanCode[] distanceCodes)
 		{
 			int literalCount = bits.ReadBits(5) + 257;
 			int distanceCount = bits.ReadBits(5) + 1;
 			int codeLengthCount = bits.ReadBits(4) + 4;
-			int[] order = o.dp;
+			int[] order = InflaterTables.CodeLengthOrder;
 			int[] codeLengthLengths = new int[19];
 			for (int i = 0; i < codeLengthCount; i++)
 			{
 				codeLengthLengths[order[i]] = bits.ReadBits(3);
 			}
-			t codeLengthTree = o.dz(o.dw(codeLengthLengths));
+			HuffmanNode codeLengthTree = InflaterTables.CreateTree(InflaterTables.CreateCodes(codeLengthLengths));
 			int[] lengths = ReadCodeLengths(bits, codeLengthTree, literalCount + distanceCount);
-			literalCodes = new s[literalCount];
+			literalCodes = new HuffmanCode[literalCount];
 			for (int i = 0; i < literalCount; i++)
 			{
-				literalCodes[i].eu = lengths[i];
+				literalCodes[i].length = lengths[i];
 			}
-			o.dx(literalCodes);
-			distanceCodes = new s[distanceCount];
+			InflaterTables.AssignCodes(literalCodes);
+			distanceCodes = new HuffmanCode[distanceCount];
 			for (int i = 0; i < distanceCount; i++)
 			{
-				distanceCodes[i].eu = lengths[i + literalCount];
+				distanceCodes[i].length = lengths[i + literalCount];
 			}
-			o.dx(distanceCodes);
+			InflaterTables.AssignCodes(distanceCodes);
 		}
 
-		private static int[] ReadCodeLengths(BitReader bits, t tree, int count)
+		private static int[] ReadCodeLengths(BitReader bits, HuffmanNode tree, int count)
 		{
 			int[] lengths = new int[count];
 			for (int i = 0; i < count; i++)

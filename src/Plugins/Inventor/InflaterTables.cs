@@ -1,25 +1,25 @@
 #if NETCOREAPP3_1
 using System;
 
-internal static class o
+internal static class InflaterTables
 {
-	internal static readonly int[] dp = new int[19] { 16, 17, 18, 0, 8, 7, 9, 6, 10, 5, 11, 4, 12, 3, 13, 2, 14, 1, 15 };
+	internal static readonly int[] CodeLengthOrder = new int[19] { 16, 17, 18, 0, 8, 7, 9, 6, 10, 5, 11, 4, 12, 3, 13, 2, 14, 1, 15 };
 
-	internal static readonly int[] ds = new int[30]
+	internal static readonly int[] DistanceBases = new int[30]
 	{
 		1, 2, 3, 4, 5, 7, 9, 13, 17, 25,
 		33, 49, 65, 97, 129, 193, 257, 385, 513, 769,
 		1025, 1537, 2049, 3073, 4097, 6145, 8193, 12289, 16385, 24577
 	};
 
-	internal static readonly int[] dt = new int[30]
+	internal static readonly int[] DistanceExtraBits = new int[30]
 	{
 		0, 0, 0, 0, 1, 1, 2, 2, 3, 3,
 		4, 4, 5, 5, 6, 6, 7, 7, 8, 8,
 		9, 9, 10, 10, 11, 11, 12, 12, 13, 13
 	};
 
-	internal static readonly u dn = dy(dw(FixedLiteralLengths()), dw(FixedDistanceLengths()));
+	internal static readonly HuffmanTable FixedTable = CreateTable(CreateCodes(FixedLiteralLengths()), CreateCodes(FixedDistanceLengths()));
 
 	private static int[] FixedLiteralLengths()
 	{
@@ -38,7 +38,7 @@ internal static class o
 		return lengths;
 	}
 
-	internal static void eb(int symbol, out int baseLength, out int extraBits)
+	internal static void GetLengthBase(int symbol, out int baseLength, out int extraBits)
 	{
 		if (symbol < 265)
 		{
@@ -57,28 +57,28 @@ internal static class o
 		}
 	}
 
-	internal static s[] dw(int[] lengths)
+	internal static HuffmanCode[] CreateCodes(int[] lengths)
 	{
-		s[] codes = new s[lengths.Length];
+		HuffmanCode[] codes = new HuffmanCode[lengths.Length];
 		for (int i = 0; i < lengths.Length; i++)
 		{
-			codes[i].eu = lengths[i];
+			codes[i].length = lengths[i];
 		}
-		dx(codes);
+		AssignCodes(codes);
 		return codes;
 	}
 
-	internal static void dx(s[] codes)
+	internal static void AssignCodes(HuffmanCode[] codes)
 	{
 		int maxLength = 0;
 		for (int i = 0; i < codes.Length; i++)
 		{
-			maxLength = Math.Max(maxLength, codes[i].eu);
+			maxLength = Math.Max(maxLength, codes[i].length);
 		}
 		int[] counts = new int[maxLength + 1];
 		for (int i = 0; i < codes.Length; i++)
 		{
-			counts[codes[i].eu]++;
+			counts[codes[i].length]++;
 		}
 		counts[0] = 0;
 		int[] next = new int[maxLength + 1];
@@ -90,44 +90,44 @@ internal static class o
 		}
 		for (int i = 0; i < codes.Length; i++)
 		{
-			if (codes[i].eu != 0)
+			if (codes[i].length != 0)
 			{
-				codes[i].et = next[codes[i].eu]++;
+				codes[i].code = next[codes[i].length]++;
 			}
 		}
 	}
 
-	internal static u dy(s[] literal, s[] distance)
+	internal static HuffmanTable CreateTable(HuffmanCode[] literal, HuffmanCode[] distance)
 	{
-		u table = new u();
-		table.ez = dz(literal);
-		table.fa = dz(distance);
+		HuffmanTable table = new HuffmanTable();
+		table.literalTree = CreateTree(literal);
+		table.distanceTree = CreateTree(distance);
 		return table;
 	}
 
-	internal static t dz(s[] codes)
+	internal static HuffmanNode CreateTree(HuffmanCode[] codes)
 	{
-		t root = new t();
+		HuffmanNode root = new HuffmanNode();
 		for (int i = 0; i < codes.Length; i++)
 		{
-			if (codes[i].eu == 0)
+			if (codes[i].length == 0)
 			{
 				continue;
 			}
-			t node = root;
-			for (int bit = codes[i].eu - 1; bit >= 0; bit--)
+			HuffmanNode node = root;
+			for (int bit = codes[i].length - 1; bit >= 0; bit--)
 			{
-				if (((codes[i].et >> bit) & 1) > 0)
+				if (((codes[i].code >> bit) & 1) > 0)
 				{
-					node = node.ey ?? (node.ey = new t());
+					node = node.one ?? (node.one = new HuffmanNode());
 				}
 				else
 				{
-					node = node.ex ?? (node.ex = new t());
+					node = node.zero ?? (node.zero = new HuffmanNode());
 				}
 			}
-			node.ev = true;
-			node.ew = i;
+			node.isLeaf = true;
+			node.symbol = i;
 		}
 		return root;
 	}
