@@ -22,29 +22,30 @@ public class InventorRetriever : DocumentRetreiverBase
 
     protected override DocumentInfo GetDocumentInfo()
     {
-        dynamic? val = null;
+        dynamic inventor = null;
         try
         {
-            val = new ComInstanceInformation("Inventor.Application").ComObject;
+            inventor = new ComInstanceInformation("Inventor.Application").ComObject;
 
-            var activeDocument = ReflectionDynamicWrapperExtension.ToDynamic(val).ActiveDocument;
-            var val2 = ReflectionDynamicWrapperExtension.ToDynamic(activeDocument).FullFileName;
-            if (string.IsNullOrEmpty(val2))
+            var activeDocument = ReflectionDynamicWrapperExtension.ToDynamic(inventor).ActiveDocument;
+            var fullFileName = ReflectionDynamicWrapperExtension.ToDynamic(activeDocument).FullFileName;
+            if (string.IsNullOrEmpty(fullFileName))
             {
                 return null;
             }
 
-            var val3 = new DocumentInfo();
-            val3.DocumentGroupName = (string)Path.GetDirectoryName(val2);
-            val3.DocumentName = (string)val2;
-            val3.DocumentType = "Name";
-            return val3;
+            return new DocumentInfo
+            {
+                DocumentGroupName = Path.GetDirectoryName(fullFileName),
+                DocumentName = fullFileName,
+                DocumentType = "Name"
+            };
         }
         finally
         {
-            if (val != null)
+            if (inventor != null)
             {
-                Marshal.ReleaseComObject(val);
+                Marshal.ReleaseComObject(inventor);
             }
         }
     }
