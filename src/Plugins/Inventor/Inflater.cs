@@ -183,7 +183,7 @@ internal sealed class Inflater
 		{
 			byte[] buffer = new byte[1024];
 			int read;
-			while (count > 0 && (read = Read(buffer, 0, Math.Min(1024, count))) > 0)
+			while (count > 0 && (read = Read(buffer, 0, Math.Min(buffer.Length, count))) > 0)
 			{
 				count -= read;
 			}
@@ -193,7 +193,7 @@ internal sealed class Inflater
 		public void Discard()
 		{
 			byte[] buffer = new byte[1024];
-			while (Read(buffer, 0, 1024) > 0)
+			while (Read(buffer, 0, buffer.Length) > 0)
 			{
 			}
 		}
