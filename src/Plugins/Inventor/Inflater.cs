@@ -239,7 +239,7 @@ internal sealed class Inflater
 			int distanceCount = bits.ReadBits(5) + 1;
 			int codeLengthCount = bits.ReadBits(4) + 4;
 			int[] order = InflaterTables.CodeLengthOrder;
-			int[] codeLengthLengths = new int[19];
+			int[] codeLengthLengths = new int[order.Length];
 			for (int i = 0; i < codeLengthCount; i++)
 			{
 				codeLengthLengths[order[i]] = bits.ReadBits(3);
